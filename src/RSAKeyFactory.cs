@@ -5,7 +5,6 @@ using java.io;
 using java.security.spec;
 using java.security.interfaces;
 using java.math;
-using java.lang.reflect;
 using java.util;
 namespace mitevel.merchant.crypto{
 	/// <summary> A factory to create instances of RSA keys.

@@ -5,7 +5,6 @@ using java.security;
 using java.security.spec;
 using java.security.interfaces;
 using java.math;
-using ikvm.runtime;
 using System.Runtime.Serialization;
 using IKVM.Attributes;
 using ikvm.@internal;
