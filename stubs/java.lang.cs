@@ -4,6 +4,7 @@ using System.Reflection;
 
 namespace java.lang
 {
+	[System.Serializable]
 	public class Object
 	{
 		public virtual string toString()
@@ -24,6 +25,11 @@ namespace java.lang
 
 		public static Class forName(string name, ikvm.@internal.CallerID callerID)
 		{
+			return forName(name);
+		}
+
+		public static Class forName(string name)
+		{
 			foreach (Assembly assembly in System.AppDomain.CurrentDomain.GetAssemblies())
 			{
 				System.Type type = assembly.GetType(name);
@@ -38,6 +44,11 @@ namespace java.lang
 		public bool isAssignableFrom(Class cls)
 		{
 			return type.IsAssignableFrom(cls.type);
+		}
+
+		public Object newInstance()
+		{
+			return (Object)System.Activator.CreateInstance(type);
 		}
 	}
 

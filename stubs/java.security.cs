@@ -29,6 +29,66 @@ namespace java.security
 		}
 	}
 
+	/// <summary> Names, under keys such as "KeyFactory.RSA", the classes that implement each
+	/// service.
+	/// </summary>
+	public abstract class Provider : java.lang.Object
+	{
+		private readonly System.Collections.Generic.Dictionary<string, string> entries = new System.Collections.Generic.Dictionary<string, string>();
+
+		/// <summary> The name, version and info only describe the provider; nothing here reads them.</summary>
+		protected Provider(string name, double version, string info)
+		{
+		}
+
+		public void put(string key, string value)
+		{
+			entries[key] = value;
+		}
+
+		public string getProperty(string key)
+		{
+			entries.TryGetValue(key, out string value);
+			return value;
+		}
+	}
+
+	/// <summary> Hands each call to the KeyFactorySpi that a provider names for the algorithm.</summary>
+	public class KeyFactory : java.lang.Object
+	{
+		private readonly KeyFactorySpi spi;
+
+		private KeyFactory(KeyFactorySpi spi)
+		{
+			this.spi = spi;
+		}
+
+		public static KeyFactory getInstance(string algorithm, Provider provider)
+		{
+			return new KeyFactory((KeyFactorySpi)Class.forName(provider.getProperty("KeyFactory." + algorithm)).newInstance());
+		}
+
+		public PublicKey generatePublic(KeySpec keySpec)
+		{
+			return spi.engineGeneratePublic(keySpec);
+		}
+
+		public PrivateKey generatePrivate(KeySpec keySpec)
+		{
+			return spi.engineGeneratePrivate(keySpec);
+		}
+
+		public KeySpec getKeySpec(Key key, Class keySpec)
+		{
+			return spi.engineGetKeySpec(key, keySpec);
+		}
+
+		public Key translateKey(Key key)
+		{
+			return spi.engineTranslateKey(key);
+		}
+	}
+
 	/// <summary> The part of a key factory that one algorithm's provider implements.</summary>
 	public abstract class KeyFactorySpi : java.lang.Object
 	{
