@@ -127,7 +127,7 @@ namespace mitevel.merchant.crypto
 					d.write((int)((sbyte)b));
 					num2 += -8;
 				}
-				return num;
+				return num + 1;
 			}
 			d.write((int)((sbyte)i));
 			return 1;

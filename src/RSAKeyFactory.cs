@@ -246,9 +246,13 @@ namespace mitevel.merchant.crypto{
 				else if ((rsaPrivateCrtKeySpecClass == null?(rsaPrivateCrtKeySpecClass = getClass("java.security.spec.RSAPrivateCrtKeySpec")):rsaPrivateCrtKeySpecClass).isAssignableFrom(class1))
 				{
 					// RSAPrivateKeySpec is assignable from the CRT spec, so this test must come
-					// before the plain one. Only an RSAPrivKeyCrt can supply a CRT spec; any other
-					// private key fails this cast.
-					RSAPrivKeyCrt k = (RSAPrivKeyCrt) key;
+					// before the plain one. Only a CRT key can supply a CRT spec; any other private
+					// key is refused.
+					if (!(key is RSAPrivateCrtKey))
+					{
+						throw new java.security.spec.InvalidKeySpecException("Invalid KeySpec.");
+					}
+					RSAPrivateCrtKey k = (RSAPrivateCrtKey) key;
 					return new RSAPrivateCrtKeySpec(k.getModulus(), k.getPublicExponent(), k.getPrivateExponent(), k.getPrimeP(), k.getPrimeQ(), k.getPrimeExponentP(), k.getPrimeExponentQ(), k.getCrtCoefficient());
 				}
 				else if ((rsaPrivateKeySpecClass == null?(rsaPrivateKeySpecClass = getClass("java.security.spec.RSAPrivateKeySpec")):rsaPrivateKeySpecClass).isAssignableFrom(class1))
