@@ -22,9 +22,8 @@ namespace mitevel.merchant.crypto {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 137, 163, 104, 103 })]
-		public InlineIvParameterSpec(bool flag) {
-			int num = flag ? 1 : 0;
-			this.encrypted = (num != 0);
+		public InlineIvParameterSpec(bool encrypted) {
+			this.encrypted = encrypted;
 		}
 
 		private bool encrypted;
