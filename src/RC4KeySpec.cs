@@ -3,7 +3,6 @@ using java.security;
 using java.math;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using mitevel.merchant.crypto;
 
 namespace mitevel.merchant.crypto
 {
@@ -23,13 +22,10 @@ namespace mitevel.merchant.crypto
 		{
 			if (keyArray.Length - offset < length)
 			{
-				String text = "Key too short";
-				java.security.InvalidKeyException ex222 = new java.security.InvalidKeyException(text);
-				throw ex222;
+				throw new java.security.InvalidKeyException("Key too short");
 			}
 			rc4Key = new byte[length];
-			global::IKVM.Runtime.ByteCodeHelper.arraycopy_primitive_1((Array)keyArray, offset, (Array)rc4Key, 0, length);
-			return;
+			global::IKVM.Runtime.ByteCodeHelper.arraycopy_primitive_1(keyArray, offset, rc4Key, 0, length);
 		}
 		
 		/// <summary> Build a new RC4 key from a primitive byte array.</summary>
