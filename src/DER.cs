@@ -58,20 +58,20 @@ namespace mitevel.merchant.crypto
 		internal static int readLen(InputStream d)
 		{
 			// At end of stream this is -1, which is not above 127 and is returned unchanged.
-			int num = d.read();
+			int len = d.read();
 			// Long form sets the high bit, and the low seven bits count the length bytes that
 			// follow, most significant first; 0x82 0x01 0x2C gives 300.
-			if (num > 127)
+			if (len > 127)
 			{
-				int num2 = 0;
-				num ^= 128;
-				for (int i = 0; i < num; i++)
+				int value = 0;
+				len ^= 128;
+				for (int i = 0; i < len; i++)
 				{
-					num2 = num2 * 256 + d.read();
+					value = value * 256 + d.read();
 				}
-				num = num2;
+				len = value;
 			}
-			return num;
+			return len;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -104,32 +104,31 @@ namespace mitevel.merchant.crypto
 		{
 			if (i > 127)
 			{
-				int num = 1;
+				int lenBytes = 1;
 				if (i >= 16777216)
 				{
-					num = 4;
+					lenBytes = 4;
 				}
 				else if (i >= 65536)
 				{
-					num = 3;
+					lenBytes = 3;
 				}
 				else if (i >= 256)
 				{
-					num = 2;
+					lenBytes = 2;
 				}
-				d.write((int)((sbyte)(num | 128)));
-				// Shifting starts at the top byte; for 300, num is 2, so 0x01 then 0x2C follow the
-				// 0x82 prefix.
-				int num2 = (num - 1) * 8;
-				while (num2 >= 0)
+				d.write(lenBytes | 128);
+				// Shifting starts at the top byte; for 300, lenBytes is 2, so 0x01 then 0x2C follow
+				// the 0x82 prefix.
+				int shift = (lenBytes - 1) * 8;
+				while (shift >= 0)
 				{
-					int b = i >> num2;
-					d.write((int)((sbyte)b));
-					num2 += -8;
+					d.write(i >> shift);
+					shift -= 8;
 				}
-				return num + 1;
+				return lenBytes + 1;
 			}
-			d.write((int)((sbyte)i));
+			d.write(i);
 			return 1;
 		}
 		
@@ -157,19 +156,17 @@ namespace mitevel.merchant.crypto
 		internal static BigInteger readDERint(InputStream d)
 		{
 			DataInputStream dataInputStream = new DataInputStream(d);
-			int num = DER.readTag(dataInputStream);
+			int tag = DER.readTag(dataInputStream);
 			int len = DER.readLen(dataInputStream);
-			if (num != DER.INTEGER)
+			if (tag != DER.INTEGER)
 			{
-				string message = new StringBuffer().append("Expecting tag[0x02] got ").append(Integer.toHexString(num)).toString();
-				throw new RuntimeException(message);
+				throw new RuntimeException(new StringBuffer().append("Expecting tag[0x02] got ").append(Integer.toHexString(tag)).toString());
 			}
 			// The length is checked before allocating, so a corrupt length cannot request a huge
 			// buffer.
 			if (len > 5096)
 			{
-				string message2 = new StringBuffer().append("Length value seems a little big ").append(Integer.toHexString(len)).toString();
-				throw new RuntimeException(message2);
+				throw new RuntimeException(new StringBuffer().append("Length value seems a little big ").append(Integer.toHexString(len)).toString());
 			}
 			byte[] b = new byte[len];
 			dataInputStream.readFully(b);
@@ -198,11 +195,11 @@ namespace mitevel.merchant.crypto
 			// positive value's top bit is set.
 			byte[] byteArray = i.toByteArray();
 			// The extra one counts the tag byte.
-			int num = byteArray.Length + 1;
+			int count = byteArray.Length + 1;
 			d.write(DER.INTEGER);
-			num += DER.writeDERlen(d, byteArray.Length);
+			count += DER.writeDERlen(d, byteArray.Length);
 			d.write(byteArray);
-			return num;
+			return count;
 		}
 		
 		[LineNumberTable(new byte[]
