@@ -44,9 +44,9 @@ namespace mitevel.merchant.crypto
 			103
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public RSAPubKey(byte[] d)
+		public RSAPubKey(byte[] encodedKey)
 		{
-			this.x509Decode(d);
+			this.x509Decode(encodedKey);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,9 +72,9 @@ namespace mitevel.merchant.crypto
 			102,
 			140
 		})]
-		private void x509Decode(byte[] d)
+		private void x509Decode(byte[] encodedKey)
 		{
-			ByteArrayInputStream byteArrayInputStream = new ByteArrayInputStream(d);
+			ByteArrayInputStream byteArrayInputStream = new ByteArrayInputStream(encodedKey);
 			try
 			{
 				// Tag and length values are read only to advance the stream and are not checked,
@@ -133,7 +133,6 @@ namespace mitevel.merchant.crypto
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private byte[] x509Encode()
 		{
-			byte[] result;
 			try
 			{
 				// The encoding is built from the inside out, because each DER length must be known
@@ -141,34 +140,32 @@ namespace mitevel.merchant.crypto
 				ByteArrayOutputStream byteArrayOutputStream = new ByteArrayOutputStream();
 				DER.writeDERint(byteArrayOutputStream, this.modulus);
 				DER.writeDERint(byteArrayOutputStream, this.exponent);
-				byte[] array = byteArrayOutputStream.toByteArray();
+				byte[] integers = byteArrayOutputStream.toByteArray();
 				byteArrayOutputStream = new ByteArrayOutputStream();
 				byteArrayOutputStream.write(DER.SEQUENCE | DER.CONSTRUCTED);
-				DER.writeDERlen(byteArrayOutputStream, array.Length);
-				byteArrayOutputStream.write(array);
-				byte[] array2 = byteArrayOutputStream.toByteArray();
+				DER.writeDERlen(byteArrayOutputStream, integers.Length);
+				byteArrayOutputStream.write(integers);
+				byte[] sequence = byteArrayOutputStream.toByteArray();
 				byteArrayOutputStream = new ByteArrayOutputStream();
 				byteArrayOutputStream.write(DER.BIT_STRING);
 				// The extra byte counts the zero unused-bits byte written next.
-				DER.writeDERlen(byteArrayOutputStream, array2.Length + 1);
+				DER.writeDERlen(byteArrayOutputStream, sequence.Length + 1);
 				byteArrayOutputStream.write(0);
-				byteArrayOutputStream.write(array2);
-				byte[] array3 = byteArrayOutputStream.toByteArray();
+				byteArrayOutputStream.write(sequence);
+				byte[] bitString = byteArrayOutputStream.toByteArray();
 				byteArrayOutputStream = new ByteArrayOutputStream();
 				byteArrayOutputStream.write(DER.SEQUENCE | DER.CONSTRUCTED);
 				// The outer length covers the algorithm identifier and the whole BIT STRING.
-				DER.writeDERlen(byteArrayOutputStream, DER.rsaEncryptionAlgorithmIdentifier.Length + array3.Length);
+				DER.writeDERlen(byteArrayOutputStream, DER.rsaEncryptionAlgorithmIdentifier.Length + bitString.Length);
 				byteArrayOutputStream.write(DER.rsaEncryptionAlgorithmIdentifier);
-				byteArrayOutputStream.write(array3);
-				byte[] array4 = byteArrayOutputStream.toByteArray();
-				result = array4;
+				byteArrayOutputStream.write(bitString);
+				return byteArrayOutputStream.toByteArray();
 			}
 			catch (IOException e)
 			{
 				e.printStackTrace();
 				throw new ExceptionInInitializerError(e);
 			}
-			return result;
 		}
 
 		public virtual string getAlgorithm()
