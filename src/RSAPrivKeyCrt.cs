@@ -193,8 +193,7 @@ namespace mitevel.merchant.crypto{
 				// A read failure is printed, then rethrown as ExceptionInInitializerError. That is
 				// an unchecked error, so the constructor declares no exception.
 				java.lang.Throwable.instancehelper_printStackTrace(e);
-				ExceptionInInitializerError ex = new ExceptionInInitializerError(e);
-				throw ex;
+				throw new ExceptionInInitializerError(e);
 			}
 		}
 		
@@ -208,60 +207,57 @@ namespace mitevel.merchant.crypto{
 		/// </summary>
 		private byte[] pkcs8Encode()
 		{
-			java.io.ByteArrayOutputStream nc;
-			byte[] tmp = null;
-			byte[] tmp2 = null;
+			java.io.ByteArrayOutputStream byteArrayOutputStream;
+			byte[] tmp;
 			try
 			{
 				// Built from the inside out, because each DER length needs the byte count of
 				// content already built.
-				nc = new java.io.ByteArrayOutputStream();
+				byteArrayOutputStream = new java.io.ByteArrayOutputStream();
 				
 				// Inner body: version, then the eight integers in the order pkcs8Decode reads
 				// them.
-				nc.write(ASN1.version);
+				byteArrayOutputStream.write(ASN1.version);
 				
-				ASN1.writeDERint(nc, this.modulus);
-				ASN1.writeDERint(nc, this.exponent);
-				ASN1.writeDERint(nc, this.d);
-				ASN1.writeDERint(nc, this.p);
-				ASN1.writeDERint(nc, this.q);
-				ASN1.writeDERint(nc, this.dP);
-				ASN1.writeDERint(nc, this.dQ);
-				ASN1.writeDERint(nc, this.qInv);
-				tmp = nc.toByteArray();
+				ASN1.writeDERint(byteArrayOutputStream, this.modulus);
+				ASN1.writeDERint(byteArrayOutputStream, this.exponent);
+				ASN1.writeDERint(byteArrayOutputStream, this.d);
+				ASN1.writeDERint(byteArrayOutputStream, this.p);
+				ASN1.writeDERint(byteArrayOutputStream, this.q);
+				ASN1.writeDERint(byteArrayOutputStream, this.dP);
+				ASN1.writeDERint(byteArrayOutputStream, this.dQ);
+				ASN1.writeDERint(byteArrayOutputStream, this.qInv);
+				tmp = byteArrayOutputStream.toByteArray();
 				
-				nc = new java.io.ByteArrayOutputStream();
+				byteArrayOutputStream = new java.io.ByteArrayOutputStream();
 				// Wraps the body in a constructed SEQUENCE.
-				nc.write(ASN1.SEQUENCE | ASN1.CONSTRUCTED);
-				ASN1.writeDERlen(nc, tmp.Length);
-				nc.write(tmp);
-				tmp = nc.toByteArray();
+				byteArrayOutputStream.write(ASN1.SEQUENCE | ASN1.CONSTRUCTED);
+				ASN1.writeDERlen(byteArrayOutputStream, tmp.Length);
+				byteArrayOutputStream.write(tmp);
+				tmp = byteArrayOutputStream.toByteArray();
 				
-				nc = new java.io.ByteArrayOutputStream();
+				byteArrayOutputStream = new java.io.ByteArrayOutputStream();
 				// PrivateKeyInfo body: version, algorithm identifier, then the inner sequence as
 				// an OCTET STRING.
-				nc.write(ASN1.version);
-				nc.write(ASN1.rsaEncryptionAlgorithmIdentifier);
-				nc.write(ASN1.OCTET_STRING);
-				ASN1.writeDERlen(nc, tmp.Length);
-				nc.write(tmp);
-				tmp = nc.toByteArray();
+				byteArrayOutputStream.write(ASN1.version);
+				byteArrayOutputStream.write(ASN1.rsaEncryptionAlgorithmIdentifier);
+				byteArrayOutputStream.write(ASN1.OCTET_STRING);
+				ASN1.writeDERlen(byteArrayOutputStream, tmp.Length);
+				byteArrayOutputStream.write(tmp);
+				tmp = byteArrayOutputStream.toByteArray();
 				
-				nc = new java.io.ByteArrayOutputStream();
+				byteArrayOutputStream = new java.io.ByteArrayOutputStream();
 				// Outer SEQUENCE around the whole PrivateKeyInfo.
-				nc.write(ASN1.SEQUENCE | ASN1.CONSTRUCTED);
-				ASN1.writeDERlen(nc, tmp.Length);
-				nc.write(tmp);
-				tmp2 = nc.toByteArray();
+				byteArrayOutputStream.write(ASN1.SEQUENCE | ASN1.CONSTRUCTED);
+				ASN1.writeDERlen(byteArrayOutputStream, tmp.Length);
+				byteArrayOutputStream.write(tmp);
+				return byteArrayOutputStream.toByteArray();
 			}
 			catch (java.io.IOException e)
 			{
 				java.lang.Throwable.instancehelper_printStackTrace(e);
-				ExceptionInInitializerError ex2 = new ExceptionInInitializerError(e);
-				throw ex2;
+				throw new ExceptionInInitializerError(e);
 			}
-			return tmp2;
 		}
 		
 		/// <summary> Return the encoded format for this RSA private key in CRT form.
