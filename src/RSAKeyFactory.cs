@@ -205,8 +205,8 @@ namespace mitevel.merchant.crypto{
 			}
 			else if (keySpec is X509EncodedKeySpec)
 			{
-				X509EncodedKeySpec pks8 = (X509EncodedKeySpec) keySpec;
-				return new RSAPubKey(pks8.getEncoded());
+				X509EncodedKeySpec x509 = (X509EncodedKeySpec) keySpec;
+				return new RSAPubKey(x509.getEncoded());
 			}
 			else if (keySpec is RSAPublicKeySpec)
 			{
@@ -220,18 +220,18 @@ namespace mitevel.merchant.crypto{
 		}
 		
 		/// <summary> Returns a specification (key material) of the given key object.</summary>
-		protected override KeySpec engineGetKeySpec(Key key, Class class1)
+		protected override KeySpec engineGetKeySpec(Key key, Class keySpec)
 		{
 			if (key is RSAPublicKey)
 			{
 				// isAssignableFrom matches the requested class or a subclass of it. Asking for a
 				// supertype such as KeySpec falls through to the exception. Each Class is looked
 				// up once and kept in its static field.
-				if ((x509EncodedKeySpecClass == null?(x509EncodedKeySpecClass = getClass("java.security.spec.X509EncodedKeySpec")):x509EncodedKeySpecClass).isAssignableFrom(class1))
+				if ((x509EncodedKeySpecClass == null?(x509EncodedKeySpecClass = getClass("java.security.spec.X509EncodedKeySpec")):x509EncodedKeySpecClass).isAssignableFrom(keySpec))
 				{
 					return new X509EncodedKeySpec(key.getEncoded());
 				}
-				else if ((rsaPublicKeySpecClass == null?(rsaPublicKeySpecClass = getClass("java.security.spec.RSAPublicKeySpec")):rsaPublicKeySpecClass).isAssignableFrom(class1))
+				else if ((rsaPublicKeySpecClass == null?(rsaPublicKeySpecClass = getClass("java.security.spec.RSAPublicKeySpec")):rsaPublicKeySpecClass).isAssignableFrom(keySpec))
 				{
 					RSAPublicKey rsa = (RSAPublicKey) key;
 					return new RSAPublicKeySpec(rsa.getModulus(), rsa.getPublicExponent());
@@ -239,11 +239,11 @@ namespace mitevel.merchant.crypto{
 			}
 			else if (key is RSAPrivateKey)
 			{
-				if ((pkcs8EncodedKeySpecClass == null?(pkcs8EncodedKeySpecClass = getClass("java.security.spec.PKCS8EncodedKeySpec")):pkcs8EncodedKeySpecClass).isAssignableFrom(class1))
+				if ((pkcs8EncodedKeySpecClass == null?(pkcs8EncodedKeySpecClass = getClass("java.security.spec.PKCS8EncodedKeySpec")):pkcs8EncodedKeySpecClass).isAssignableFrom(keySpec))
 				{
 					return new PKCS8EncodedKeySpec(key.getEncoded());
 				}
-				else if ((rsaPrivateCrtKeySpecClass == null?(rsaPrivateCrtKeySpecClass = getClass("java.security.spec.RSAPrivateCrtKeySpec")):rsaPrivateCrtKeySpecClass).isAssignableFrom(class1))
+				else if ((rsaPrivateCrtKeySpecClass == null?(rsaPrivateCrtKeySpecClass = getClass("java.security.spec.RSAPrivateCrtKeySpec")):rsaPrivateCrtKeySpecClass).isAssignableFrom(keySpec))
 				{
 					// RSAPrivateKeySpec is assignable from the CRT spec, so this test must come
 					// before the plain one. Only a CRT key can supply a CRT spec; any other private
@@ -255,7 +255,7 @@ namespace mitevel.merchant.crypto{
 					RSAPrivateCrtKey k = (RSAPrivateCrtKey) key;
 					return new RSAPrivateCrtKeySpec(k.getModulus(), k.getPublicExponent(), k.getPrivateExponent(), k.getPrimeP(), k.getPrimeQ(), k.getPrimeExponentP(), k.getPrimeExponentQ(), k.getCrtCoefficient());
 				}
-				else if ((rsaPrivateKeySpecClass == null?(rsaPrivateKeySpecClass = getClass("java.security.spec.RSAPrivateKeySpec")):rsaPrivateKeySpecClass).isAssignableFrom(class1))
+				else if ((rsaPrivateKeySpecClass == null?(rsaPrivateKeySpecClass = getClass("java.security.spec.RSAPrivateKeySpec")):rsaPrivateKeySpecClass).isAssignableFrom(keySpec))
 				{
 					RSAPrivateKey rsa = (RSAPrivateKey) key;
 					return new RSAPrivateKeySpec(rsa.getModulus(), rsa.getPrivateExponent());
