@@ -102,9 +102,9 @@ namespace mitevel.merchant.crypto{
             Serialization.writeObject(this, info);
         }
         // Routes the interface call to the virtual method, so an override in a subclass is used.
-        void ISerializable.GetObjectData(SerializationInfo p0, StreamingContext p1)
+        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            this.GetObjectData(p0, p1);
+            this.GetObjectData(info, context);
         }
         [HideFromJava]
 		protected RSAPrivKey(SerializationInfo info, StreamingContext context)
